@@ -117,6 +117,7 @@ public class JobTests
 		Frame(At(1200, 50));
 		Assert.False(touching1.handbreak);
 		Frame(At(1000, 50));
+		Assert.True(touching1.handbreak);
 		Frame(At(1200, 50, TouchPhase.Ended));
 		Assert.False(touching1.handbreak);
 	}
