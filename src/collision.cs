@@ -14,6 +14,8 @@ public class collision : MonoBehaviour
 
  	public static int HitTriggered ;
 	bool displayLabel  ;	public  GameObject mcam ;
+	bool flashing ;
+	bool checkingPark ;
 	public   GameObject cam2 ;
     public  GameObject cam1 ;
     public int camechange ;
@@ -132,10 +134,10 @@ public class collision : MonoBehaviour
 		} 
 
 
-		// A new FlashLabel coroutine starts on every frame this holds, and each one keeps running
-		// and toggling displayLabel.
-		if(HitTriggered == 1)  
+		// One FlashLabel coroutine starts the first frame this holds, and keeps toggling displayLabel.
+		if(HitTriggered == 1 && flashing == false)  
 		{ 
+			flashing = true;
 			StartCoroutine(FlashLabel ());
 
 		}
@@ -258,12 +260,14 @@ public class collision : MonoBehaviour
 	 	hide =  true;
 		crashed.SetActive(false);
 		pausepanel.SetActive(true);
+		Time.timeScale =  0;
 	 }
 
 	 else if(isCrashed == y ){
 	 	hide =  true;
 		crashed.SetActive(false);
 	 	crashpanel.SetActive(true);
+		Time.timeScale =  0;
 	 }
 
 	 else if(isTimeOver == y ){
@@ -341,6 +345,7 @@ public class collision : MonoBehaviour
 
 		bool y;
 		y = true;
+		checkingPark = true;
  
 			yield return new WaitForSeconds(2);
 		// displayLabel must be true at this moment, so a check that lands in the off half of the
@@ -359,6 +364,7 @@ public class collision : MonoBehaviour
 			AdsManager.SharedObject().ShowAdmobInterstitial();
 
 		}
+		checkingPark = false;
 	}
 
 
@@ -415,8 +421,8 @@ public class collision : MonoBehaviour
 		{
 		GUI.Label(new Rect(390 ,200, 500,500), "<color=blue><size=80>PARK</size></color>");
 
-		// OnGUI runs several times per frame, so a parked coroutine starts on each call while the
-		// condition holds.
+		// OnGUI runs several times per frame, so a parked coroutine starts only when none is running.
+		if(checkingPark == false)
 		StartCoroutine(parked ());
 		}
 	
@@ -427,6 +433,7 @@ public class collision : MonoBehaviour
 		GUI.Label(new Rect(370 ,200, 500,500), "<color=green><size=60> </size></color>");
  
 
+		if(checkingPark == false)
 		StartCoroutine(parked ());
 		}
 	}

@@ -5,6 +5,7 @@ public class touching1 : MonoBehaviour
 {
 	//Variable Declarations
 	public	Vector2	direction   ;	public	bool	directionChosen   ;	public	bool	pk   ;	public static	bool	handbreak   ;	public static	bool	touching   ;	private	CarControleScript	carScript   ;	private	WheelScript	move   ;	
+	private	int	brakeFinger   ;
 	public touching1 (){
 		directionChosen =  true;
 	}
@@ -48,13 +49,15 @@ public class touching1 : MonoBehaviour
 
 			Touch touch = Input.GetTouch (0);
 			Vector2 position = Input.GetTouch (0).position;
-			if (brake.Contains (position)) {
+			// A brake touch that slides off the pedal still ends the brake when it lifts or is canceled.
+			if (brake.Contains (position) || (pk && touch.fingerId == brakeFinger && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled))) {
 
 				switch(touch.phase) {
 				case TouchPhase.Began:
 							{
 							directionChosen =  false;
 					pk =  true;
+					brakeFinger = touch.fingerId;
    
 					handbreak =  false;
 
@@ -67,6 +70,7 @@ public class touching1 : MonoBehaviour
 				case TouchPhase.Stationary:
 					break;
 
+				case TouchPhase.Canceled:
 				case TouchPhase.Ended:
 							{
 								directionChosen =  true;
@@ -100,12 +104,13 @@ public class touching1 : MonoBehaviour
 
 			Touch touch1 = Input.GetTouch (1);
 			Vector2 position1 = Input.GetTouch (1).position;
-			if (brake.Contains (position1)) {
+			if (brake.Contains (position1) || (pk && touch1.fingerId == brakeFinger && (touch1.phase == TouchPhase.Ended || touch1.phase == TouchPhase.Canceled))) {
 				switch(touch1.phase) {
 				case TouchPhase.Began:
 					{
 							directionChosen =  false;
 						pk =  true;
+						brakeFinger = touch1.fingerId;
 
 						handbreak = false;
 						break;
@@ -115,6 +120,7 @@ public class touching1 : MonoBehaviour
 				case TouchPhase.Stationary:
 					break;
 
+				case TouchPhase.Canceled:
 				case TouchPhase.Ended:
 					{
 							directionChosen =  true;

@@ -105,6 +105,14 @@ public class JobTests
 		Assert.False(touching1.touching);
 		Frame(At(1200, 50, TouchPhase.Ended));
 		Assert.True(touching1.touching);
+		// A brake touch ends off the pedal, or is canceled; another finger's end leaves it held.
+		Frame(At(1200, 50));
+		Frame(At(640, 400, TouchPhase.Ended));
+		Assert.True(touching1.touching);
+		Frame(At(1200, 50), new Touch { fingerId = 1, position = new Vector2(640, 400), phase = TouchPhase.Ended });
+		Assert.False(touching1.touching);
+		Frame(At(1200, 50, TouchPhase.Canceled));
+		Assert.True(touching1.touching);
 	}
 
 	[Fact]
@@ -252,11 +260,16 @@ public class JobTests
 		game.transform.localPosition = new Vector3(0, 0, 0);
 		touching1.handbreak = true;
 		slider.rev = -1;
-		for (int i = 0; i < 40; i++)
+		int blinks = 0;
+		for (int i = 0; i < 40 && Application.loadedLevelName == "Level1.1"; i++)
 		{
 			game.gameObject.SendMessage("OnTriggerStay", Program.hit);
 			Frame();
+			// Unity sends OnGUI more than once a frame; the label shows again after a second.
+			game.OnGUI();
+			if (i > 16 && GUI.drawn.Contains("<color=blue><size=80>PARK</size></color>")) blinks++;
 		}
+		Assert.True(blinks > 0);
 		Assert.Equal("level complete", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("Level1:2"));
 		Assert.Equal(1, slider.rev);
@@ -360,6 +373,7 @@ public class JobTests
 			game.No();
 			Assert.True(panel.activeSelf);
 			Assert.True(collision.hide);
+			Assert.Equal(panel == game.timeoverpanel ? 1 : 0, Time.timeScale);
 			if (panel == game.pausepanel) game.isPaused = false;
 			else game.isCrashed = false;
 		}
