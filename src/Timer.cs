@@ -25,10 +25,7 @@ public class Timer : MonoBehaviour
 
 	public virtual void  Update (){
 
-		bool y;
-		y = true;
-
-		if(starttime == y){
+		if(starttime){
 			timerended -= Time.deltaTime;
 
 		}

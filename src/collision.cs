@@ -248,29 +248,25 @@ public class collision : MonoBehaviour
 	/// </summary>
 	public virtual void  No (){
 
-		bool  y;
-		 
-		y =  true;
-
 		Time.timeScale =  1;
 
 		 quitpanel.SetActive(false);
 
-	 if(isPaused == y ){
+	 if(isPaused){
 	 	hide =  true;
 		crashed.SetActive(false);
 		pausepanel.SetActive(true);
 		Time.timeScale =  0;
 	 }
 
-	 else if(isCrashed == y ){
+	 else if(isCrashed){
 	 	hide =  true;
 		crashed.SetActive(false);
 	 	crashpanel.SetActive(true);
 		Time.timeScale =  0;
 	 }
 
-	 else if(isTimeOver == y ){
+	 else if(isTimeOver){
 	 	hide =  true;
 		crashed.SetActive(false);
 	 	timeoverpanel.SetActive(true);
@@ -343,14 +339,12 @@ public class collision : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator parked (){
 
-		bool y;
-		y = true;
 		checkingPark = true;
  
 			yield return new WaitForSeconds(2);
 		// displayLabel must be true at this moment, so a check that lands in the off half of the
 		// blink does not load the next scene.
-		if((displayLabel == y) && ParkingZone.TargetDistance < 4 && DistanceChecker.Distance < 5 && ParkingZone.IsParked == y)
+		if(displayLabel && ParkingZone.TargetDistance < 4 && DistanceChecker.Distance < 5 && ParkingZone.IsParked)
 		{
 		 
 		 	Application.LoadLevel("level complete");
@@ -408,16 +402,13 @@ public class collision : MonoBehaviour
 	
 	public virtual void  OnGUI (){
 
-		bool y;
-		y = true;
-
 		// Both labels need the car within 4 of the target and 5 of the checker; the yellow hint
 		// shows while not yet parked, the blue PARK once parked.
-		if(displayLabel == y && ParkingZone.TargetDistance < 4 && DistanceChecker.Distance < 5 && ParkingZone.IsParked == false && hide == false)
+		if(displayLabel && ParkingZone.TargetDistance < 4 && DistanceChecker.Distance < 5 && ParkingZone.IsParked == false && hide == false)
 		GUI.Label(new Rect(370 ,200, 500,500), "<color=yellow><size=40>Closer To Park </size></color>"); 
 	
 
-		if(displayLabel == y && ParkingZone.TargetDistance < 4 && DistanceChecker.Distance < 5 && ParkingZone.IsParked == y && hide == false)
+		if(displayLabel && ParkingZone.TargetDistance < 4 && DistanceChecker.Distance < 5 && ParkingZone.IsParked && hide == false)
 		{
 		GUI.Label(new Rect(390 ,200, 500,500), "<color=blue><size=80>PARK</size></color>");
 
@@ -427,7 +418,7 @@ public class collision : MonoBehaviour
 		}
 	
 
-		if(displayLabel == y && hide == true && ParkingZone.TargetDistance < 4 && DistanceChecker.Distance < 5 && ParkingZone.IsParked == y)
+		if(displayLabel && hide == true && ParkingZone.TargetDistance < 4 && DistanceChecker.Distance < 5 && ParkingZone.IsParked)
 		{
  		
 		GUI.Label(new Rect(370 ,200, 500,500), "<color=green><size=60> </size></color>");
