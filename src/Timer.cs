@@ -8,7 +8,7 @@ public class Timer : MonoBehaviour
 {
 	//Variable Declarations
 
-	public static new bool stop = true;
+	public static bool stop = true;
 
  
 	public static bool starttime ;

@@ -10,7 +10,7 @@ public class collision : MonoBehaviour
 {
 	//Variable Declarations
 
-    public static new int level  = 1;
+    public static int level  = 1;
 
  	public static int HitTriggered ;
 	bool displayLabel  ;	public  GameObject mcam ;

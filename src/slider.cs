@@ -7,7 +7,7 @@ using Boo.Lang;
 public class slider : MonoBehaviour
 {
 	//Variable Declarations
-	public static new int rev  = 1;
+	public static int rev  = 1;
     public static  int rev1  = 1;
 
 	public virtual void  Start (){

@@ -4,7 +4,7 @@ using UnityEngine;
 public class wheel : MonoBehaviour
 {
 	//Variable Declarations
-	public	float	wheelSize   ;	public	Vector2	deltaPivot   ;	public	float	wheelFreeSpeed   ;	public	Texture2D	wheelTexture   ;	static float wheelAngle  ;	bool	wheelBeingHeld   ;	Rect	wheelPosition  ;	Vector2 wheelCenter   ;	float	wheelTempAngle   ;	int	touchId   ;	public static new float maximumAngle = 360  ;	public	wheel (){
+	public	float	wheelSize   ;	public	Vector2	deltaPivot   ;	public	float	wheelFreeSpeed   ;	public	Texture2D	wheelTexture   ;	static float wheelAngle  ;	bool	wheelBeingHeld   ;	Rect	wheelPosition  ;	Vector2 wheelCenter   ;	float	wheelTempAngle   ;	int	touchId   ;	public static float maximumAngle = 360  ;	public	wheel (){
 		// The default wheelSize is not used by the drawing, which uses a fixed 150-pixel rect.
 		this.wheelSize = 256;
 		this.deltaPivot = Vector2.zero;
