@@ -65,7 +65,7 @@ public class Timer : MonoBehaviour
 
 		// The box and timer text are hidden whenever collision.hide is set, so panels draw without
 		// the countdown.
-		GUI.Box(new Rect(0,0,150,30),string.Empty+timerended.ToString("0"), style);
+		GUI.Box(new Rect(0,0,150,30),timerended.ToString("0"), style);
 
 		GUI.color = Color.red;
 

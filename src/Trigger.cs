@@ -27,7 +27,4 @@ public class Trigger : MonoBehaviour
 
 	public	virtual void  Main (){
 	}
-	
-	public Trigger (){
-	}
 }

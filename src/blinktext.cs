@@ -12,7 +12,6 @@ public class blinktext : MonoBehaviour
 
 	public virtual void  Start (){
 		StartCoroutine(FlashLabel());
-		return;
 	}
 	
 	/// <summary>
@@ -29,8 +28,5 @@ public class blinktext : MonoBehaviour
 	}
 	
 	public virtual void  Main (){
-	}
-	
-	public blinktext (){
 	}
 }

@@ -431,7 +431,4 @@ public class collision : MonoBehaviour
 	
 	public virtual void  Main (){
 	}
-	
-	public collision (){
-	}
 }

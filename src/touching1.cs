@@ -10,9 +10,6 @@ public class touching1 : MonoBehaviour
 		directionChosen =  true;
 	}
 
-	static touching1 ()
-	{
-	}	
 	public virtual void  Start (){
 
 		// screen Orientation 
