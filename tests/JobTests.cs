@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of shared/jobs.md, on the scenes that example/ builds; the statics are shared,
+// One test a job of the game, on the scenes that example/ builds; the statics are shared,
 // so the tests of this one class run one at a time.
 public class JobTests
 {
